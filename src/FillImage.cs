@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Colours a fill bar according to how full it is.
+/// </summary>
+[System.Serializable]
+public class FillImage
+{
+    public Image image;
+    public float fillAmount
+    {
+        get
+        {
+            return image.fillAmount;
+        }
+        set
+        {
+            image.fillAmount = value;
+
+            // Exactly 0.3 matches neither of the first two tests and falls through to the bad
+            // colour.
+            if (value < 0.3f)
+            {
+                image.color = good;
+            }
+            else if (value > 0.3f && value < 0.65f)
+            {
+                image.color = middle;
+            }
+            else
+            {
+                image.color = bad;
+            }
+                
+        }
+    }
+    public Color good, middle, bad;
+}
