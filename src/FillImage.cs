@@ -18,13 +18,11 @@ public class FillImage
         {
             image.fillAmount = value;
 
-            // Exactly 0.3 matches neither of the first two tests and falls through to the bad
-            // colour.
             if (value < 0.3f)
             {
                 image.color = good;
             }
-            else if (value > 0.3f && value < 0.65f)
+            else if (value >= 0.3f && value < 0.65f)
             {
                 image.color = middle;
             }

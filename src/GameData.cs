@@ -9,8 +9,7 @@ public class GameData
     public static string TOUCH_TUTORIAL_SHOWN{get{return tOUCH_TUTORIAL_SHOWN;}}
     private static bool touchTutorialShown;
     /// <summary>
-    /// Setting this writes through to PlayerPrefs at once; LoadData does not read it back, so it
-    /// starts false each launch.
+    /// Setting this writes through to PlayerPrefs at once; LoadData reads it back.
     /// </summary>
     public static bool TouchTutorialShown
     {
@@ -25,11 +24,7 @@ public class GameData
         }
     }
 
-    /// <summary>
-    /// Holds the same key as TOUCH_TUTORIAL_SHOWN, so the two flags share one PlayerPrefs slot and
-    /// the last write wins.
-    /// </summary>
-    private static string tILT_TUTORIAL_SHOWN = "27fj*&";
+    private static string tILT_TUTORIAL_SHOWN = "6t%k#r";
     public static string TILT_TUTORIAL_SHOWN { get { return tILT_TUTORIAL_SHOWN; } }
     private static bool tiltTutorialShown;
     public static bool TiltTutorialShown
@@ -49,8 +44,7 @@ public class GameData
     public static string UNLOCKED_LEVEL { get { return uNLOCKED_LEVEL; } }
     private static int unlockedLevel;
     /// <summary>
-    /// Setting this saves immediately; it is the only value LoadData restores, defaulting to level
-    /// 1.
+    /// Setting this saves immediately; LoadData restores it, defaulting to level 1.
     /// </summary>
     public static int UnlockedLevel
     {
@@ -178,16 +172,22 @@ public class GameData
     public static int[] CarUnlockLevels = {3,5,7,9,11,13,15};
 
     /// <summary>
-    /// Restores only the unlocked level, so the other static fields keep their defaults until their
-    /// setters run.
+    /// Restores every value that a setter saves; FirstTime is never saved.
     /// </summary>
     public static void LoadData()
     {
         unlockedLevel = PlayerPrefs.GetInt(UNLOCKED_LEVEL, 1);
+        touchTutorialShown = PlayerPrefs.GetInt(TOUCH_TUTORIAL_SHOWN, 0) == 1;
+        tiltTutorialShown = PlayerPrefs.GetInt(TILT_TUTORIAL_SHOWN, 0) == 1;
+        music = PlayerPrefs.GetInt(mUSIC, 0);
+        sounds = PlayerPrefs.GetInt(sOUNDS, 0);
+        control = PlayerPrefs.GetInt(cONTROL, 0);
+        playerCarIndex = PlayerPrefs.GetInt(PLAYER_CAR_INDEX, 0);
+        firstLevelIntroShown = PlayerPrefs.GetInt(FIRST_LEVEL_INTRO_SHOWN_SAVE_NAME, 0) == 1;
     }
 
     /// <summary>
-    /// Output goes through GameTools.Log, whose body is empty, so this currently prints nothing.
+    /// Output goes through GameTools.Log.
     /// </summary>
     public static void LogData()
     {

@@ -51,15 +51,14 @@ public class GameTools
         }
     }
 
-    /// <summary>
-    /// Deliberately empty sink, so every log call across the game costs only building its argument.
-    /// </summary>
     public static void Log(object message)
     {
+        Debug.Log(message);
     }
 
     public static void DrawLine(Vector3 start, Vector3 end, Color color)
     {
+        Debug.DrawLine(start, end, color);
     }
 
 }

@@ -54,10 +54,9 @@ public class GameplayUIManager : MonoBehaviour
         }
 
         min = (int)(gameplayTime / 60);
-        // For example, 75.4 seconds gives min 1 and sec 15. The seconds are not zero-padded, so
-        // this shows "1 : 5" rather than "1 : 05".
+        // For example, 75.4 seconds gives min 1 and sec 15; 65 seconds shows "1 : 05".
         sec = Mathf.FloorToInt(gameplayTime - min * 60);
-        ui_Elements.timerText.text = string.Format("{0} : {1}", min, sec);
+        ui_Elements.timerText.text = string.Format("{0} : {1:00}", min, sec);
     }
 
     float min, sec;

@@ -1,0 +1,10 @@
+public enum GameplayUIState
+{
+    CountDown,
+    Gameplay,
+    Pause,
+    GameOver,
+    Won,
+    LastLevel,
+    Garage
+}

@@ -1,0 +1,6 @@
+// Stand-in of Unity's HideInInspector attribute.
+namespace UnityEngine;
+
+public class HideInInspector : System.Attribute
+{
+}

@@ -1,0 +1,7 @@
+// Stand-in of Unity's RaycastHit.
+namespace UnityEngine;
+
+public struct RaycastHit
+{
+    public float distance;
+}

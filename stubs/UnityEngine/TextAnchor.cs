@@ -1,0 +1,7 @@
+// Stand-in of Unity's TextAnchor.
+namespace UnityEngine;
+
+public enum TextAnchor
+{
+    UpperCenter
+}

@@ -1,0 +1,7 @@
+// Stand-in of Unity's UI RawImage.
+namespace UnityEngine.UI;
+
+public class RawImage : Behaviour
+{
+    public Texture texture;
+}
