@@ -84,38 +84,27 @@ public static class Commands
     /// </summary>
     private static void State()
     {
-        Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Level {0}, time scale {1}, listener volume {2}", Application.loadedLevelName, Time.timeScale, AudioListener.volume));
+        Console.WriteLine(Format("Level {0}, time scale {1}, listener volume {2}", Application.loadedLevelName, Time.timeScale, AudioListener.volume));
         foreach (var gameObject in Engine.Objects.Where(o => o.activeInHierarchy))
         {
             var parent = gameObject.transform.parent;
-            var line = (parent == null ? "" : parent.name + "/") + gameObject.name;
             var text = gameObject.GetComponent<Text>();
             var image = gameObject.GetComponent<Image>();
             var rawImage = gameObject.GetComponent<RawImage>();
             var flare = gameObject.GetComponent<LensFlare>();
             var body = gameObject.GetComponent<Rigidbody>();
-            if (text != null)
-            {
-                line += ": text \"" + text.text + "\"";
-            }
-            if (image != null)
-            {
-                line += string.Format(CultureInfo.InvariantCulture, ": image {0}, fill {1:F2}, {2}{3}", image.enabled ? "shown" : "hidden", image.fillAmount, image.color, image.sprite == null ? "" : ", sprite " + image.sprite.name);
-            }
-            if (rawImage != null)
-            {
-                line += ": picture " + (rawImage.enabled ? rawImage.texture.name : "hidden");
-            }
-            if (flare != null)
-            {
-                line += ": flare " + (flare.enabled ? "on" : "off");
-            }
-            if (body != null || !gameObject.CompareTag("Untagged"))
-            {
-                line += string.Format(CultureInfo.InvariantCulture, ": at {0}, yaw {1:F1}", gameObject.transform.position, gameObject.transform.eulerAngles.y);
-                line += body == null ? "" : string.Format(CultureInfo.InvariantCulture, ", speed {0:F1}", body.velocity.magnitude);
-            }
-            Console.WriteLine(line);
+            Console.WriteLine((parent == null ? "" : parent.name + "/") + gameObject.name
+                + (text == null ? "" : ": text \"" + text.text + "\"")
+                + (image == null ? "" : Format(": image {0}, fill {1:F2}, {2} {3}", image.enabled ? "shown" : "hidden", image.fillAmount, image.color, image.sprite == null ? "" : image.sprite.name))
+                + (rawImage == null ? "" : ": picture " + (rawImage.enabled ? rawImage.texture.name : "hidden"))
+                + (flare == null ? "" : ": flare " + (flare.enabled ? "on" : "off"))
+                + (body == null && gameObject.CompareTag("Untagged") ? "" : Format(": at {0}, yaw {1:F1}", gameObject.transform.position, gameObject.transform.eulerAngles.y))
+                + (body == null ? "" : Format(", speed {0:F1}", body.velocity.magnitude)));
         }
+    }
+
+    private static string Format(string format, params object[] arguments)
+    {
+        return string.Format(CultureInfo.InvariantCulture, format, arguments);
     }
 }

@@ -19,13 +19,13 @@ public static class Levels
         Engine.Levels["Loading"] = Loading;
         Engine.Levels["Garage"] = Garage;
         Engine.Levels["City"] = City;
-        Engine.Start("Loading");
+        Engine.LoadLevel("Loading");
     }
 
     private static void Loading()
     {
-        Make("Loading", null).AddComponent<LoadingScript>();
-        var manager = Make("GameManager", null).AddComponent<GameManager>();
+        Make("Loading").AddComponent<LoadingScript>();
+        var manager = Make("GameManager").AddComponent<GameManager>();
         manager.GameUrl = StorePage;
         manager.BundleId = "com.example.citychase";
         Set(manager, "_mainAds", new[] { Blank<Texture>("MainAd0"), Blank<Texture>("MainAd1") });
@@ -40,10 +40,10 @@ public static class Levels
         backscreenAd.AddComponent<IASBanner>().IsBackscreen = true;
         backScreen.SetActive(false);
         Set(manager, "_backScreen", backScreen);
-        var click = Make("ButtonClickSound", null);
+        var click = Make("ButtonClickSound");
         click.AddComponent<AudioSource>();
         click.AddComponent<ButtonClickSound>();
-        var music = Make("Music", null);
+        var music = Make("Music");
         music.AddComponent<AudioSource>();
         music.AddComponent<MainAudio>();
     }
@@ -57,7 +57,7 @@ public static class Levels
             _controls = Screen("Controls", false),
             _cars = Screen("Cars", false)
         };
-        Set(Make("Menu", null).AddComponent<MenuButtons>(), "_menuScreens", screens);
+        Set(Make("Menu").AddComponent<MenuButtons>(), "_menuScreens", screens);
         for (int i = 1; i <= 20; i++)
         {
             var button = Make(i.ToString(), screens._levels.transform);
@@ -88,7 +88,7 @@ public static class Levels
         controlButton.onText = "Tilt";
         controlButton.offText = "Touch";
         var timer = Make("Timer", gameplay.transform).AddComponent<Text>();
-        Make("UI", null).AddComponent<GameplayUIManager>().ui_Elements = new UI_Elements
+        Make("UI").AddComponent<GameplayUIManager>().ui_Elements = new UI_Elements
         {
             countDownCanvas = Screen("CountDown", false),
             gameplayCanvas = gameplay,
@@ -103,16 +103,16 @@ public static class Levels
             distanceFill = Bar("Distance", gameplay.transform),
             thiefLifeFill = Bar("ThiefLife", gameplay.transform)
         };
-        Make("Paths", null).AddComponent<PathScript>().Interfaces = new List<Spline>
+        Make("Paths").AddComponent<PathScript>().Interfaces = new List<Spline>
         {
             new Spline { Points = new List<Vector3> { new Vector3(0f, 0f, 60f), new Vector3(-4f, 0f, 60f), new Vector3(-4f, 0f, 20f), new Vector3(0f, 0f, 20f) } },
             new Spline { Points = new List<Vector3> { new Vector3(-4f, 0f, -60f), new Vector3(-4f, 0f, -20f) } }
         };
-        var thief = Make("Thief", null);
+        var thief = Make("Thief");
         thief.tag = "Ai";
         thief.transform.position = new Vector3(0f, 0f, 20f);
         Set(thief.AddComponent<AiCar>(), "_speed", 8f);
-        var civilian = Make("Civilian", null);
+        var civilian = Make("Civilian");
         civilian.tag = "Civilian";
         civilian.transform.position = new Vector3(-4f, 0f, -20f);
         var civilianCar = civilian.AddComponent<CivilianCar>();
@@ -125,7 +125,7 @@ public static class Levels
         var cars = new GameObject[3];
         for (int i = 0; i < cars.Length; i++)
         {
-            cars[i] = Make("Car_" + (i + 1), null);
+            cars[i] = Make("Car_" + (i + 1));
             cars[i].AddComponent<Rigidbody>();
             cars[i].AddComponent<VehicleControl>();
             var car = cars[i].AddComponent<PlayerCar>();
@@ -135,10 +135,10 @@ public static class Levels
             Set(car, "_blue", Make("BlueFlare", cars[i].transform).AddComponent<LensFlare>());
             cars[i].SetActive(false);
         }
-        Set(Make("RaceManager", null).AddComponent<RaceManager>(), "_cars", cars);
+        Set(Make("RaceManager").AddComponent<RaceManager>(), "_cars", cars);
     }
 
-    private static GameObject Make(string name, Transform parent)
+    private static GameObject Make(string name, Transform parent = null)
     {
         var gameObject = new GameObject(name);
         gameObject.transform.parent = parent;
@@ -147,7 +147,7 @@ public static class Levels
 
     private static UICanvas Screen(string name, bool shown)
     {
-        var screen = Make(name, null).AddComponent<UICanvas>();
+        var screen = Make(name).AddComponent<UICanvas>();
         screen.gameObject.SetActive(shown);
         return screen;
     }
@@ -159,7 +159,7 @@ public static class Levels
 
     private static void Wall(string name, float x)
     {
-        var wall = Make(name, null);
+        var wall = Make(name);
         wall.transform.position = new Vector3(x, 0f, 0f);
         wall.AddComponent<BoxCollider>().size = new Vector3(1f, 4f, 200f);
     }

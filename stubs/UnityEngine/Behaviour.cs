@@ -18,7 +18,7 @@ public class Behaviour : Component
             _enabled = value;
             if (awoken && Engine.building == 0 && gameObject.activeInHierarchy)
             {
-                Engine.Send(this, value ? "OnEnable" : "OnDisable", new object[0]);
+                Engine.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
     }

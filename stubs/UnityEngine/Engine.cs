@@ -13,7 +13,7 @@ public static class Engine
     public const float FrameStep = 1f / 30f;
 
     /// <summary>
-    /// Builds each level by name, as its level file would: objects, components and fields.
+    /// Builds each level by name, as its level file would.
     /// </summary>
     public static Dictionary<string, Action> Levels = new Dictionary<string, Action>();
     public static bool Quitted;
@@ -29,14 +29,6 @@ public static class Engine
     private static Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 
     public static IReadOnlyList<GameObject> Objects { get { return objects; } }
-
-    /// <summary>
-    /// Builds the first level.
-    /// </summary>
-    public static void Start(string levelName)
-    {
-        Load(levelName);
-    }
 
     /// <summary>
     /// Physics, Start, Update, Invoke timers and coroutines, LateUpdate, then destroys and the
@@ -58,12 +50,12 @@ public static class Engine
             if (!script.started && script.awoken)
             {
                 script.started = true;
-                Send(script, "Start", new object[0]);
+                Send(script, "Start");
             }
         }
         foreach (var script in scripts.Where(Runs))
         {
-            Send(script, "Update", new object[0]);
+            Send(script, "Update");
         }
         foreach (var timer in timers.ToArray())
         {
@@ -81,7 +73,7 @@ public static class Engine
                 {
                     timers.Remove(timer);
                 }
-                Send(timer.owner, timer.method, new object[0]);
+                Send(timer.owner, timer.method);
             }
         }
         foreach (var coroutine in coroutines.ToArray())
@@ -98,7 +90,7 @@ public static class Engine
         }
         foreach (var script in scripts.Where(Runs))
         {
-            Send(script, "LateUpdate", new object[0]);
+            Send(script, "LateUpdate");
         }
         foreach (var obj in destroyQueue.ToArray())
         {
@@ -109,7 +101,7 @@ public static class Engine
         if (pendingLevel != null)
         {
             var load = pendingLoad;
-            Load(pendingLevel);
+            LoadLevel(pendingLevel);
             load.isDone = true;
             foreach (var coroutine in coroutines.Where(c => c.routine.Current == load).ToArray())
             {
@@ -126,9 +118,9 @@ public static class Engine
 
     /// <summary>
     /// Destroys what DontDestroyOnLoad did not keep, builds the level, then wakes its active
-    /// objects once all their fields are set.
+    /// objects once all their fields are set. The host loads the first level so.
     /// </summary>
-    private static void Load(string levelName)
+    public static void LoadLevel(string levelName)
     {
         pendingLevel = null;
         foreach (var gameObject in objects.Where(o => o.transform.parent == null && !o.kept).ToArray())
@@ -173,20 +165,13 @@ public static class Engine
     {
         foreach (var behaviour in gameObject.components.OfType<Behaviour>().ToArray())
         {
-            if (!on)
-            {
-                if (behaviour.awoken && behaviour.enabled)
-                {
-                    Send(behaviour, "OnDisable", new object[0]);
-                }
-            }
-            else if (!behaviour.awoken)
+            if (on && !behaviour.awoken)
             {
                 Wake(behaviour);
             }
-            else if (!wakeOnly && behaviour.enabled)
+            else if (behaviour.awoken && behaviour.enabled && !(on && wakeOnly))
             {
-                Send(behaviour, "OnEnable", new object[0]);
+                Send(behaviour, on ? "OnEnable" : "OnDisable");
             }
         }
         foreach (var child in gameObject.transform.children.ToArray())
@@ -201,10 +186,10 @@ public static class Engine
     internal static void Wake(Behaviour behaviour)
     {
         behaviour.awoken = true;
-        Send(behaviour, "Awake", new object[0]);
+        Send(behaviour, "Awake");
         if (behaviour.enabled)
         {
-            Send(behaviour, "OnEnable", new object[0]);
+            Send(behaviour, "OnEnable");
         }
     }
 
@@ -236,18 +221,10 @@ public static class Engine
     internal static void Step(RunningCoroutine coroutine)
     {
         coroutine.frame = _frameCount;
-        bool more = false;
-        try
+        coroutines.Remove(coroutine);
+        if (coroutine.routine.MoveNext())
         {
-            more = coroutine.routine.MoveNext();
-        }
-        catch (Exception e)
-        {
-            Debug.Log("Exception: " + e.Message);
-        }
-        if (!more)
-        {
-            coroutines.Remove(coroutine);
+            coroutines.Add(coroutine);
         }
     }
 
@@ -256,7 +233,7 @@ public static class Engine
     /// included; a text argument is converted to the parameter's type. An exception is printed
     /// and the frame goes on, as in Unity.
     /// </summary>
-    internal static bool Send(Component target, string methodName, object[] arguments)
+    internal static bool Send(Component target, string methodName, params object[] arguments)
     {
         var method = target is MonoBehaviour ? Find(target.GetType(), methodName, arguments.Length) : null;
         if (method == null)

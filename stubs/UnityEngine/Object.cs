@@ -76,14 +76,4 @@ public class Object
     {
         return !(a == b);
     }
-
-    public override bool Equals(object other)
-    {
-        return this == other as Object;
-    }
-
-    public override int GetHashCode()
-    {
-        return base.GetHashCode();
-    }
 }
