@@ -3,23 +3,18 @@ namespace UnityEngine;
 
 public class Object
 {
-    private string _name;
     internal bool destroyed;
 
-    public virtual string name
-    {
-        get { return _name; }
-        set { _name = value; }
-    }
+    public virtual string name { get; set; }
 
     public static void Destroy(Object obj)
     {
         Engine.destroyQueue.Add(obj);
     }
 
-    public static void DontDestroyOnLoad(Object target)
+    public static void DontDestroyOnLoad(GameObject target)
     {
-        var transform = target is GameObject ? ((GameObject)target).transform : ((Component)target).transform;
+        var transform = target.transform;
         while (transform.parent != null)
         {
             transform = transform.parent;
@@ -27,18 +22,17 @@ public class Object
         transform.gameObject.kept = true;
     }
 
-    public static T Instantiate<T>(T original) where T : Object
+    public static GameObject Instantiate(GameObject original)
     {
-        var gameObject = original as GameObject;
         Engine.building++;
-        var copy = Engine.Copy(gameObject, null);
-        copy.name = gameObject.name + "(Clone)";
+        var copy = Engine.Copy(original, null);
+        copy.name = original.name + "(Clone)";
         Engine.building--;
         if (copy.activeSelf)
         {
             Engine.Activate(copy, true, true);
         }
-        return copy as T;
+        return copy;
     }
 
     internal Object Clone()
