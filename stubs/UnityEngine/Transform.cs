@@ -12,11 +12,7 @@ public class Transform : Component
     public Vector3 position { get; set; }
     public Quaternion rotation { get; set; }
 
-    public Vector3 eulerAngles
-    {
-        get { return rotation.eulerAngles; }
-        set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-    }
+    public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
     public Vector3 forward
     {
