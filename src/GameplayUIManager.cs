@@ -48,6 +48,7 @@ public class GameplayUIManager : MonoBehaviour
         gameplayTime -= Time.deltaTime;
         if (gameplayTime <= 0)
         {
+            gameplayTime = 0f;
             RaceManager.Instance.EndRace(false, false,true);
             // Disabling the component stops Update, so EndRace on timeout runs only once.
             enabled = false;

@@ -32,6 +32,7 @@ public class PrecloseActions : MonoBehaviour {
                 {
                     Singleton<AdMob_Manager>.Instance.ShowBanner(true);
                     GoogleAnalytics.Instance.LogEvent("Back Screen", "Rate Clicks");
+                    AudioListener.volume = 1f;
                     Singleton<GameManager>.Instance.Preclose = false;
                     Application.OpenURL(Singleton<GameManager>.Instance.GameUrl + Singleton<GameManager>.Instance.BundleId);
                     if (!GameTools.paused)

@@ -152,6 +152,7 @@ public class JobTests
         Assert.Equal(2f, Time.timeScale + AudioListener.volume);
         Assert.False(Game.Shown("Preclose(Clone)"));
         Assert.Contains("id=com.example.citychase", Game.Play("key Escape", "click Preclose(Clone) ButtonClick Rate"));
+        Assert.Equal(1f, AudioListener.volume);
         Game.Play("wait 0.1", "key Escape", "click Preclose(Clone) ButtonClick Yes");
         Assert.True(Engine.Quitted);
     }
