@@ -118,7 +118,7 @@ public class GameData
     }
 
     private static string fIRST_TIME = "23942u38sfnds";
-    public static string FIrstTime { get { return fIRST_TIME; } }
+    public static string FIRST_TIME { get { return fIRST_TIME; } }
     private static bool firstTime;
     /// <summary>
     /// Unlike the other properties, this one is held in memory only and never written to
