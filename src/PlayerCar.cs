@@ -48,9 +48,7 @@ public class PlayerCar : MonoBehaviour
         if (GameData.Control == 0)
         {
             // Used only in tilt mode; the clamp keeps steering within -1 to 1.
-            var ax = Input.acceleration.x;
-            ax = Mathf.Clamp(ax, -1, 1);
-            vehicleControl.CarSteer(ax);
+            vehicleControl.CarSteer(Mathf.Clamp(Input.acceleration.x, -1, 1));
         }
     }
 
@@ -161,9 +159,9 @@ public class PlayerCar : MonoBehaviour
             {
                 _collisionCount++;
                 // For example, the 3rd of 4 hits leaves 0.25 of the thief's life.
-                var l = 1 - (float)_collisionCount / (float)_maxCollisionsCount;
-                GameplayUIManager.Instance.ui_Elements.thiefLifeFill.fillAmount = l;
-                if (l <= 0f)
+                var life = 1 - (float)_collisionCount / _maxCollisionsCount;
+                GameplayUIManager.Instance.ui_Elements.thiefLifeFill.fillAmount = life;
+                if (life <= 0f)
                 {
                     RaceManager.Instance.EndRace(true, false, false);
                     enabled = false;
