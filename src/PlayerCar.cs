@@ -175,12 +175,12 @@ public class PlayerCar : MonoBehaviour
         }
     }
 
-	bool flareTag;
+	bool _redFlareOn;
 
 	void EmergencyLights()
 	{
-		flareTag = !flareTag;
-		_red.enabled = flareTag;
-		_blue.enabled = !flareTag;
+		_redFlareOn = !_redFlareOn;
+		_red.enabled = _redFlareOn;
+		_blue.enabled = !_redFlareOn;
 	}
 }
