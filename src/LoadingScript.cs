@@ -38,8 +38,7 @@ public class LoadingScript : Singleton<LoadingScript>
     IEnumerator LoadLevel()
     {
         GameTools.Log("Loading Level: " + LevelName);
-        AsyncOperation loading = Application.LoadLevelAsync(LevelName);
-        yield return loading;
+        yield return Application.LoadLevelAsync(LevelName);
         _timer = 0f;
         _loading = false;
 
