@@ -117,8 +117,7 @@ public class GameplayUIManager : MonoBehaviour
                         _restartCount = 0;
                     }
                     Time.timeScale = 1f;
-                    // Keeps the loading overlay up after City loads, presumably until the race
-                    // scene hides it.
+                    // Keeps the loading overlay up after City loads, until RaceManager hides it.
                     Singleton<LoadingScript>.Instance.DontHideAutomat = true;
                     LoadingScript.LevelName = "City";
                     Singleton<LoadingScript>.Instance.gameObject.SetActive(true);   

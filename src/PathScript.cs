@@ -18,7 +18,7 @@ public class PathScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Flags edited in the Inspector; no code shown here reads them.
+    /// Flags edited in the Inspector; no code reads them.
     /// </summary>
     public bool AddSpline;
     public bool AddSplineItem;

@@ -8,7 +8,7 @@ public class PlayerCar : MonoBehaviour
     private int _maxCollisionsCount;
     private float _distance;
     /// <summary>
-    /// Limited in the Inspector to the range 0.1 to 1; no code shown here reads it.
+    /// Limited in the Inspector to the range 0.1 to 1; no code reads it.
     /// </summary>
     [Range(0.1f, 1)] [SerializeField] private float _armor;
     [HideInInspector]
